@@ -108,6 +108,7 @@ public class GorillaControl : MonoBehaviour
 		// the radius during the 3 s also light up.
 		for (int i=0; i < leaves.Length; i++) {
 			distances [i] = Vector3.Distance (gameObject.transform.position, leaves [i].transform.position);
+			bool wasLit = leaves [i].activeSelf;
 
 			if (check) {
 				if (distances [i] < 20f) {
@@ -125,6 +126,9 @@ public class GorillaControl : MonoBehaviour
 					leaves [i].SetActive (true);
 				}
 			}
+			// A leaf that an attack turns on scores one point; it scores again only once StopLeaves
+			// has turned it off.
+			if (!wasLit && leaves [i].activeSelf) levelscore++;
 		}
 		
         if (mukaybool==true)
