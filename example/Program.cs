@@ -18,9 +18,9 @@ static class Program
 		while (!Engine.quit && (line = Console.ReadLine ()) != null)
 		{
 			try { Host.Execute (line); }
-			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
+			catch (Exception e)
 			{
-				Console.WriteLine ("bad command: " + line);
+				Console.WriteLine ("error: " + e.Message);
 			}
 		}
 	}
