@@ -147,9 +147,10 @@ public static class Scenes
 	static UIPanel Panel (string name, float alpha)
 	{
 		var o = Make (name);
-		o.AddComponent<UIPanel> ().alpha = alpha;
+		var panel = o.AddComponent<UIPanel> ();
+		panel.alpha = alpha;
 		o.AddComponent<TweenAlpha> ();
-		return o.GetComponent<UIPanel> ();
+		return panel;
 	}
 
 	/// <summary>FreeMode and Level1 to Level32.</summary>
