@@ -32,6 +32,7 @@ public class General : MonoBehaviour
     private float levelscore;
     private float leveltimer;
     private bool once;
+    private bool paused;
 
     /// <summary>
     /// Static, so it keeps its value across scene loads, and each game over flips it to alternate
@@ -52,7 +53,7 @@ public class General : MonoBehaviour
         Time.timeScale = 1f;
 
         // A scene name not in this list leaves levelscore and leveltimer at 0. Outside "FreeMode",
-        // the first Update then sets both gameover and levelcompleted.
+        // the first Update then sets gameover.
         if (Application.loadedLevelName == "Level1")
         {
             levelscore = 50f;
@@ -264,7 +265,7 @@ public class General : MonoBehaviour
          
 
         // The quit dialog freezes time without showing the pause panel. QuitGameNoButton undoes
-        // both.
+        // both, but leaves a paused game paused.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             Time.timeScale = 0f;
@@ -282,9 +283,10 @@ public class General : MonoBehaviour
 
             }
 
-            // This is re-checked every frame, so a score reached in the same frame as the timeout
-            // sets both flags and both end branches below run.
-            if (leveltimer <= 0f)
+            // Only one of the two ends is taken: a completed level cannot time out during its grace
+            // delay, and a score reached after the timeout, or in the same frame, neither completes
+            // the level nor unlocks the next one.
+            if (leveltimer <= 0f && levelcompleted == false)
             {
                 gameover = true;
 
@@ -292,7 +294,7 @@ public class General : MonoBehaviour
 
             // Once reached, this stays true, so the next level's PlayerPrefs key is written again
             // on every frame until the scene changes. The write is idempotent at value 1.
-            if (GorillaControl.levelscore >= levelscore)
+            if (GorillaControl.levelscore >= levelscore && gameover == false)
             {
                 levelcompleted = true;
 
@@ -473,8 +475,6 @@ public class General : MonoBehaviour
 
         }
 
-        // This can run in the same frames as the gameover branch, and then the shared timer drains
-        // twice as fast. Whichever branch reaches the once check first shows the only ad.
         if (levelcompleted == true)
         {
 
@@ -513,12 +513,17 @@ public class General : MonoBehaviour
     }
     public void QuitGameNoButton()
     {
-        Time.timeScale = 1f;
+        // Declining from the pause menu leaves the game paused behind it.
+        if (paused == false)
+        {
+            Time.timeScale = 1f;
+        }
         quitgamePanel.GetComponent<TweenAlpha>().PlayReverse();
     }
     public void PauseGameButton()
     {
         Time.timeScale = 0f;
+        paused = true;
         // An ad plays on every pause, with no once guard, unlike at the end of a level.
         Advertisement.Show();
         pausePanel.GetComponent<TweenAlpha>().PlayForward();
@@ -527,6 +532,7 @@ public class General : MonoBehaviour
 
     public void ResumeGameButton()
     {
+        paused = false;
         Time.timeScale = 1f;
         pausePanel.GetComponent<TweenAlpha>().PlayReverse();
         mainpanel.GetComponent<TweenAlpha>().PlayForward();

@@ -31,13 +31,18 @@ public class GeneralTests : Play
 	[Fact]
 	public void GameOverFreezesTwoSecondsAfterTimeRunsOutWithOneAd ()
 	{
-		Do ("load 3", "run 61.8");
+		PlayerPrefs.SetInt ("Level2", 0);
+		Do ("load 3", "run 29.5");
+		// The last attack scores the target at 61.7 s, within the grace delay after the timeout.
+		for (int i = 0; i < 8; i++)
+			Do ("press GorillaControl.FierceMode", i < 7 ? "run 4.4" : "run 1.4");
 		Assert.True (Get<General> ("General").gameover);
-		Assert.Equal (1f, Time.timeScale);
+		Assert.Equal ((1f, "56"), (Time.timeScale, Label ("ScoreLabel")));
 		Do ("run 5");
 		Assert.Equal (0f, Time.timeScale);
 		Assert.Equal (1, Count ("ad: Heyzap interstitial show") + Count ("ad: StartApp show"));
-		Assert.Equal ((0f, 1f), (Alpha ("MainPanel"), Alpha ("GameOverPanel")));
+		Assert.Equal ((0f, 1f, 0f), (Alpha ("MainPanel"), Alpha ("GameOverPanel"), Alpha ("LevelCompletePanel")));
+		Assert.Equal (0, PlayerPrefs.GetInt ("Level2"));
 	}
 
 	[Fact]
@@ -50,7 +55,8 @@ public class GeneralTests : Play
 	[Fact]
 	public void ReachingTheTargetUnlocksTheNextLevelAndShowsOneAd ()
 	{
-		Do ("load 3");
+		// The target is scored under 2 s before the time limit, so time runs out in the grace delay.
+		Do ("load 3", "run 26.5");
 		for (int i = 0; i < 8; i++)
 			Do ("press GorillaControl.FierceMode", "run 4.4");
 		Assert.Equal ("56", Label ("ScoreLabel"));
@@ -58,7 +64,7 @@ public class GeneralTests : Play
 		Do ("run 5");
 		Assert.Equal (0f, Time.timeScale);
 		Assert.Equal (1, Count ("ad: Unity Ads show"));
-		Assert.Equal ((0f, 1f), (Alpha ("MainPanel"), Alpha ("LevelCompletePanel")));
+		Assert.Equal ((0f, 1f, 0f), (Alpha ("MainPanel"), Alpha ("LevelCompletePanel"), Alpha ("GameOverPanel")));
 	}
 
 	[Fact]
@@ -89,6 +95,8 @@ public class GeneralTests : Play
 		Assert.Equal ((0f, 1f), (Time.timeScale, Alpha ("QuitPanel")));
 		Do ("press General.QuitGameNoButton", "run 1");
 		Assert.Equal ((1f, 0f), (Time.timeScale, Alpha ("QuitPanel")));
+		Do ("press General.PauseGameButton", "key Escape", "run 1", "press General.QuitGameNoButton", "run 1");
+		Assert.Equal ((0f, 0f, 1f), (Time.timeScale, Alpha ("QuitPanel"), Alpha ("PausePanel")));
 		Do ("press General.QuitGameYesButton");
 		Assert.True (Engine.quit);
 		Assert.Equal (1, Count ("quit"));
